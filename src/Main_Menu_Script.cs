@@ -181,7 +181,7 @@ public class Main_Menu_Script : MonoBehaviour, IinAppPurchaseEvents
 		MelrovikAds.onApplicationQuit ();
 	}
 	
-	void onApplicationPause(bool isPaused) {
+	void OnApplicationPause(bool isPaused) {
 		MelrovikAds.onApplicationPause (isPaused);
 	}
 	

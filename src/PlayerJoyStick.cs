@@ -84,7 +84,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		isJoyStickTouched=false;
 		isAttacking=true;
 		waterfall.SetActive(false);
-		yield return new WaitForSeconds(player.animation["attack"].length);
+		yield return new WaitForSeconds(player.animation["Attack"].length);
 		if(previous_State_ani!=null)
 		{
 			player.animation.Play(previous_State_ani);
@@ -129,6 +129,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		if(once)
 		{
 			once =false;
+			StartCoroutine(call_jump_animation());
 		}
 
 		if(once_ani)

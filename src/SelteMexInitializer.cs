@@ -69,7 +69,7 @@ public class SelteMexInitializer : PELDERIXNetworkHandlerDelegate {
 		MelrovikAds.onApplicationQuit ();
 	}
 	
-	void onApplicationPause(bool isPaused) {
+	void OnApplicationPause(bool isPaused) {
 		MelrovikAds.onApplicationPause (isPaused);
 	}
 	
