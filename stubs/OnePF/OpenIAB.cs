@@ -52,7 +52,7 @@ namespace OnePF
 
 	public static class OpenIAB
 	{
-		static List<string> skus = new List<string>();
+		static SortedSet<string> skus = new SortedSet<string>();
 
 		public static void mapSku(string sku, string storeName, string storeSku) { skus.Add(storeSku); }
 

@@ -100,7 +100,7 @@ namespace UnityEngine
 		static float Deg(float rad)
 		{
 			float d = (float)Math.Round(rad * 180f / Math.PI, 4) % 360f;
-			return d < 0 ? d + 360f : d;
+			return d < 0 ? d + 360f : d + 0f;
 		}
 
 		public static Rot Look(Vector3 forward, Vector3 up)
