@@ -42,14 +42,14 @@ public class Detection_Script : MonoBehaviour {
 				temp.r=255;
 				
 				detection.renderer.material.color =temp;
-				GameObject.Find("Cone").GetComponent<Animation>().enabled=false;
+				detection.GetComponent<Animation>().enabled=false;
 			}
 			else if(hit.transform.root.tag!="Shark")
 			{
 				print("player not found");
 				Waterfall.SetActive(false);
 				detection.renderer.material.color=Color.green;
-				GameObject.Find("Cone").GetComponent<Animation>().enabled=true;
+				detection.GetComponent<Animation>().enabled=true;
 				
 			}
 		}
@@ -58,7 +58,7 @@ public class Detection_Script : MonoBehaviour {
 			print("player not found");
 			Waterfall.SetActive(false);
 			detection.renderer.material.color=Color.green;
-			GameObject.Find("Cone").GetComponent<Animation>().enabled=true;
+			detection.GetComponent<Animation>().enabled=true;
 		}
 	}
 	

@@ -15,24 +15,26 @@ namespace Player
 			Engine.Print("> " + line);
 			var a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (a.Length == 0) return true;
+			string name = string.Join(" ", a.Skip(1));
 			try
 			{
 				switch (a[0])
 				{
 					case "load": Application.LoadLevel(a[1]); Frames(1); break;
 					case "wait": Frames(Num(a[1]) * 30); break;
-					case "click": Press(a[1], true, true); break;
-					case "down": Press(a[1], true, false); break;
-					case "up": Press(a[1], false, true); break;
+					case "click": Press(name, true, true); break;
+					case "down": Press(name, true, false); break;
+					case "up": Press(name, false, true); break;
 					case "key": Key(a); break;
 					case "touch": Touch(a); break;
 					case "mouse": Mouse(a); break;
-					case "gui": Engine.guiLabel = line.Trim().Substring(4); Frames(1); break;
+					case "gui": Engine.guiLabel = name; Frames(1); break;
 					case "move":
-						var go = Active(a[1]);
-						if (go != null) { go.transform.position = new Vector3(Num(a[2]), Num(a[3]), Num(a[4])); Frames(1); }
+						int n = a.Length;
+						var go = Active(string.Join(" ", a.Skip(1).Take(n - 4)));
+						if (go != null) { go.transform.position = new Vector3(Num(a[n - 3]), Num(a[n - 2]), Num(a[n - 1])); Frames(1); }
 						break;
-					case "show": Show(a[1]); break;
+					case "show": Show(name); break;
 					case "prefs": foreach (var p in PlayerPrefs.values) Engine.Print(p.Key + " = " + p.Value); break;
 					case "scene":
 						Engine.Print("scene " + Application.loadedLevelName + " timeScale " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
