@@ -46,6 +46,25 @@ static class Play
 		return s;
 	}
 
+	/// <summary>Moves the object onto another one's position, offset along z.</summary>
+	public static string Onto(string name, string target, float dz = 3)
+	{
+		Vector3 p = Obj(target).transform.position;
+		return Do(FormattableString.Invariant($"move {name} {p.x} {p.y} {p.z + dz}"));
+	}
+
+	/// <summary>Pays for the item by the tests' own code: the store reports the purchase, then an inventory that holds it.</summary>
+	public static void Pay(string sku)
+	{
+		Raise("purchaseSucceededEvent", new OnePF.Purchase { Sku = sku });
+		Raise("queryInventorySucceededEvent", new OnePF.Inventory(new OnePF.Purchase { Sku = sku }));
+	}
+
+	public static void Raise(string evt, params object[] args)
+	{
+		((Delegate)typeof(OnePF.OpenIABEventManager).GetField(evt, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.DynamicInvoke(args);
+	}
+
 	public static GameObject Obj(string name) { return Engine.objects.First(o => o.name == name); }
 	public static T Get<T>(string name) where T : class { return Obj(name).GetComponent<T>(); }
 	public static float Y(string name) { return Obj(name).transform.position.y; }
