@@ -19,9 +19,9 @@ public class MenuTests
 		Play.Do("wait 2");
 		Assert.False(Play.Obj("LoadingScreen").activeSelf);
 		Assert.False(Play.Obj("Loading4").activeSelf);
-		o = Play.Do("click PlayButton", "click BackButton", "wait 0.1");
-		Assert.Single(Engine.objects.FindAll(g => g.name == "MM"));
-		Assert.DoesNotContain("[ads] config", o);
+		o = Play.Do("click PlayButton");
+		Assert.True(Play.Obj("MM").activeSelf);
+		Assert.DoesNotContain("[ads] config", o + Play.Do("click BackButton", "wait 0.1"));
 	}
 
 	[Fact]

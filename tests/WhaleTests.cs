@@ -104,13 +104,18 @@ public class WhaleTests
 		Assert.Equal("1/2", Play.Get<Text>("Counter").text);
 	}
 
-	[Fact]
-	public void TouchingAnEnemySharkOutsideAnAttackWindowCountsNoHit()
+	[Theory]
+	[InlineData("Scene2", "1/1")]
+	[InlineData("Scene5", "0/2")]
+	public void OnlyHitsInAWindowCountAndOneHitKillsOnlyInScenesTwoAndSix(string scene, string counter)
 	{
-		Play.Level("Scene1");
+		Play.Level(scene);
 		Play.Onto("EnemyShark1", "killer_Whale");
 		Play.Do("wait 2");
 		Assert.Equal(0, Play.Get<AttackScript>("killer_Whale").AttackCount);
+		Play.Do("down AttackButton", "up AttackButton", "wait 1.6");
+		Assert.Equal(1, Play.Get<AttackScript>("killer_Whale").AttackCount);
+		Assert.Equal(counter, Play.Get<Text>("Counter").text);
 	}
 
 	[Theory]
