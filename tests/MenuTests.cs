@@ -106,8 +106,8 @@ public class MenuTests
 	public void PauseResumeAndQuitReachTheAds()
 	{
 		Play.Start("MainMenu");
-		Assert.Contains("[ads] pause True", Play.Do("pause"));
-		Assert.Contains("[ads] pause False", Play.Do("resume"));
+		Assert.Contains("[ads] pause True\n[ads] pause True\n", Play.Do("pause"));
+		Assert.Contains("[ads] pause False\n[ads] pause False\n", Play.Do("resume"));
 		Assert.Contains("[ads] quit", Play.Do("quit"));
 	}
 }
