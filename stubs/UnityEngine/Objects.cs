@@ -83,7 +83,7 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag { get { return go.tag; } }
 		public Animation animation { get { return go.animation; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public GUITexture guiTexture { get { return go.GetComponent<GUITexture>(); } }
@@ -142,7 +142,7 @@ namespace UnityEngine
 
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform up_;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -163,7 +163,6 @@ namespace UnityEngine
 		public Transform root { get { return up_ == null ? this : up_.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 
 		internal Rot rotation
 		{

@@ -14,8 +14,8 @@ namespace UnityEngine
 		public static float time { get { return (float)now; } }
 	}
 
-	public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Escape, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { A, D, S, W, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
@@ -53,7 +53,7 @@ namespace UnityEngine
 	}
 
 	public enum RuntimePlatform { LinuxEditor, Android, IPhonePlayer }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -87,7 +87,7 @@ namespace UnityEngine
 	public class AndroidJavaObject
 	{
 		internal string className;
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+		public AndroidJavaObject(string className) { this.className = className; }
 
 		public void Call(string methodName, params object[] args) { Show(methodName, args); }
 
@@ -126,7 +126,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider.transform; } }
 	}
 
