@@ -21,7 +21,7 @@ namespace Player
 				switch (a[0])
 				{
 					case "load": Application.LoadLevel(a[1]); Frames(1); break;
-					case "wait": Frames(Num(a[1]) * 30); break;
+					case "wait": Frames(Count(Num(a[1]))); break;
 					case "click": Press(name, true, true); break;
 					case "down": Press(name, true, false); break;
 					case "up": Press(name, false, true); break;
@@ -54,11 +54,14 @@ namespace Player
 		}
 
 		static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
-		static float Seconds(string[] a, int i) { return a.Length > i ? Num(a[i]) : 0; }
 
-		static void Frames(float count)
+		/// <summary>The frames (30 a second, one at least) in the seconds given at a[i], or one frame when none are.</summary>
+		static int Count(string[] a, int i) { return Count(a.Length > i ? Num(a[i]) : 0); }
+		static int Count(float seconds) { return Math.Max(1, (int)Math.Round(seconds * 30)); }
+
+		static void Frames(int count)
 		{
-			for (int i = Math.Max(1, (int)Math.Round(count)); i > 0; i--) Engine.Frame();
+			for (int i = count; i > 0; i--) Engine.Frame();
 		}
 
 		static GameObject Active(string name)
@@ -86,7 +89,7 @@ namespace Player
 			if (!Enum.TryParse(a[1], true, out KeyCode key)) { Engine.Print("unknown key: " + a[1]); return; }
 			Input.held.Add(key);
 			Input.pressed.Add(key);
-			for (int i = Math.Max(1, (int)Math.Round(Seconds(a, 2) * 30)); i > 0; i--)
+			for (int i = Count(a, 2); i > 0; i--)
 			{
 				Engine.Frame();
 				Input.pressed.Clear();
@@ -97,7 +100,7 @@ namespace Player
 		static void Touch(string[] a)
 		{
 			var t = new UnityEngine.Touch { position = new Vector2(Num(a[1]), Num(a[2])), phase = TouchPhase.Began };
-			for (int i = Math.Max(1, (int)Math.Round(Seconds(a, 3) * 30)); i > 0; i--)
+			for (int i = Count(a, 3); i > 0; i--)
 			{
 				Input.touches.Add(t);
 				Engine.Frame();
@@ -115,7 +118,7 @@ namespace Player
 		{
 			Input.mousePosition = new Vector3(Num(a[1]), Num(a[2]), 0);
 			Input.mouseDown = true;
-			for (int i = Math.Max(1, (int)Math.Round(Seconds(a, 3) * 30)); i > 0; i--)
+			for (int i = Count(a, 3); i > 0; i--)
 			{
 				Engine.Frame();
 				Input.mouseDown = false;
