@@ -30,13 +30,11 @@ namespace Player
 			return go;
 		}
 
-		static T Add<T>(GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
-
 		static GameObject Btn(string name, GameObject parent, Action click, Action down = null, Action up = null, bool active = true)
 		{
 			var go = Obj(name, parent, active: active);
-			Add<Image>(go);
-			var b = Add<Button>(go);
+			go.AddComponent<Image>();
+			var b = go.AddComponent<Button>();
 			b.click = click;
 			b.down = down;
 			b.up = up;
@@ -45,7 +43,7 @@ namespace Player
 
 		static Collider Body(GameObject go, float radius, bool trigger = false)
 		{
-			var c = Add<Collider>(go);
+			var c = go.AddComponent<Collider>();
 			c.radius = radius;
 			c.isTrigger = trigger;
 			return c;
@@ -53,7 +51,7 @@ namespace Player
 
 		static Animation Clips(GameObject go, params string[] names)
 		{
-			var a = Add<Animation>(go);
+			var a = go.AddComponent<Animation>();
 			a.Add(names);
 			return a;
 		}
@@ -68,7 +66,7 @@ namespace Player
 		static GameObject Store()
 		{
 			var go = Obj("InAppPurchases");
-			var iap = Add<AndroidInAppPurchases>(go);
+			var iap = go.AddComponent<AndroidInAppPurchases>();
 			iap.SKUs = new[] { Sku };
 			iap.googlePublicKey = "";
 			return go;
@@ -83,9 +81,9 @@ namespace Player
 
 		static void MainMenu()
 		{
-			Add<AudioSource>(Obj("MM"));
-			var menu = Add<Main_Menu_Script>(Obj("Menu"));
-			var ads = Add<SelteMexInitializer>(Obj("SelteMex"));
+			Obj("MM").AddComponent<AudioSource>();
+			var menu = Obj("Menu").AddComponent<Main_Menu_Script>();
+			var ads = Obj("SelteMex").AddComponent<SelteMexInitializer>();
 			Ads(ads);
 			ads.ScreenOrientation = SelteMexInitializer.MyEnumeratedType.LandScape;
 			ads.DisplayBanner = ads.DisplayInterestitial = ads.logMainMenu = true;
@@ -104,8 +102,8 @@ namespace Player
 
 		static void LevelSelection()
 		{
-			Add<AudioSource>(Obj("Button"));
-			var ls = Add<LevelSelectionScript>(Obj("LevelSelection"));
+			Obj("Button").AddComponent<AudioSource>();
+			var ls = Obj("LevelSelection").AddComponent<LevelSelectionScript>();
 			ls.max_levels = 10;
 			ls.level_info = Enumerable.Range(1, 10).Select(n => new Sprite { name = "level" + n }).ToArray();
 			Store();
@@ -118,7 +116,7 @@ namespace Player
 				return go;
 			}).ToArray();
 			ls.level_info_game_object = Obj("LevelInfo");
-			Add<Image>(ls.level_info_game_object).sprite = ls.level_info[0];
+			ls.level_info_game_object.AddComponent<Image>().sprite = ls.level_info[0];
 			Btn("PlayLevel", null, ls.level_info_button_clicked);
 			Btn("BackButton", null, ls.backButton);
 			ls.unlockAllButton = Btn("UnlockAllButton", null, ls.unlockAllButtonPressed);
@@ -127,26 +125,26 @@ namespace Player
 		static void AdExample()
 		{
 			var go = Obj("AdExample");
-			Ads(Add<SelteMexInitializer>(go));
-			Add<PelderixAdExampleScript>(go);
+			Ads(go.AddComponent<SelteMexInitializer>());
+			go.AddComponent<PelderixAdExampleScript>();
 		}
 
 		/// <summary>One layout serves Scene1 to Scene8; the scripts tell the scenes apart by name.</summary>
 		static void Level()
 		{
-			var gp = Add<GamePlay_Script>(Obj("Gameplay Script"));
-			var killed = Add<NoOfKilled>(Obj("Target_count_script"));
+			var gp = Obj("Gameplay Script").AddComponent<GamePlay_Script>();
+			var killed = Obj("Target_count_script").AddComponent<NoOfKilled>();
 			killed.MaxNo_Killed = new float[9];
 			killed.NoOf_Killed = new float[9];
 			foreach (var n in new[] { "Button", "GP", "Level_fail", "Level_complete", "SWIM", "Scream", "boatcracking", "GunFire" })
-				Add<AudioSource>(Obj(n));
-			Add<AudioScript>(Obj("HudCamera"));
+				Obj(n).AddComponent<AudioSource>();
+			Obj("HudCamera").AddComponent<AudioScript>();
 
 			var whale = Obj("killer_Whale", null, 0, -50, 0, "Shark");
-			Add<CharacterController>(whale);
+			whale.AddComponent<CharacterController>();
 			Body(whale, 3, true);
 			Clips(whale, "idle", "Swim", "jump", "Attack", "Up", "Down");
-			Add<RadarSystem>(whale);
+			whale.AddComponent<RadarSystem>();
 			var model = Obj("killer_whale:group", whale);
 			Func<string, GameObject> rig = n => Obj(n, active: false);
 			GameObject shark2 = rig("Shark2"), shark3 = rig("Shark3"), shark4 = rig("Shark4"), attackShark = rig("AttackShark"), attackBack = rig("AttackShark_back"),
@@ -157,29 +155,29 @@ namespace Player
 			gp.main_camera = Obj("MainCamera");
 			gp.second_camera = Obj("SecondCamera", active: false);
 			gp.third_camera = Obj("ThirdCamera", active: false);
-			Add<TempCameraMove>(gp.third_camera);
+			gp.third_camera.AddComponent<TempCameraMove>();
 
 			gp.gp_1 = Obj("gp_1");
 			gp.gp_2 = Obj("gp_2");
 			gp.gp_3 = Obj("gp_3");
 			var stick = Obj("Joystick", gp.gp_1, 0.12f, 0.2f);
-			Add<GUITexture>(stick).pixelInset = new Rect(-64, -64, 128, 128);
-			Add<MultiresolutionObject>(stick);
-			var joy = Add<PlayerJoyStick>(stick);
-			var mouse = Add<PlayerJoyStickMouse>(stick);
-			var attack = Add<AttackScript>(whale);
-			var upDown = Add<MoveUpdown>(gp.gp_2);
+			stick.AddComponent<GUITexture>().pixelInset = new Rect(-64, -64, 128, 128);
+			stick.AddComponent<MultiresolutionObject>();
+			var joy = stick.AddComponent<PlayerJoyStick>();
+			var mouse = stick.AddComponent<PlayerJoyStickMouse>();
+			var attack = whale.AddComponent<AttackScript>();
+			var upDown = gp.gp_2.AddComponent<MoveUpdown>();
 			var jump = Btn("JumpButton", gp.gp_2, joy.isJumping_call_anim, active: false);
 			var attackButton = Btn("AttackButton", gp.gp_2, null, () => { attack.PauseForAttack(); joy.PauseForAttack(); joy.isAttacking_call_anim(); }, joy.pointerup);
 			Btn("UpButton", gp.gp_2, null, upDown.IsMoveup, upDown.IsMoveupstop);
 			Btn("DownButton", gp.gp_2, null, upDown.IsMoveDown, upDown.IsMoveDownStop);
 			Btn("PauseButton", gp.gp_3, gp.pause_game_play);
 			Btn("CameraButton", gp.gp_3, gp.change_camera_prespective);
-			var health = Add<Slider>(Obj("Health", gp.gp_3));
+			var health = Obj("Health", gp.gp_3).AddComponent<Slider>();
 			health.maxValue = 100;
 			health.value = 100;
-			killed.attackcounter = Add<Text>(Obj("Counter", gp.gp_3));
-			Add<MultiResGameObject>(Obj("HudScaler", gp.gp_3, 100, 0, 0));
+			killed.attackcounter = Obj("Counter", gp.gp_3).AddComponent<Text>();
+			Obj("HudScaler", gp.gp_3, 100, 0, 0).AddComponent<MultiResGameObject>();
 
 			joy.player = mouse.player = whale.transform;
 			joy.MainCamera = mouse.MainCamera = gp.main_camera;
@@ -199,7 +197,7 @@ namespace Player
 			upDown.bubbles = bubbles;
 			upDown.joystik = stick;
 
-			var sharkAttack = Add<SharkAttack>(whale);
+			var sharkAttack = whale.AddComponent<SharkAttack>();
 			sharkAttack.Shark = whale;
 			sharkAttack.Joystick = stick;
 			sharkAttack.Shark2 = shark2; sharkAttack.Shark3 = shark3; sharkAttack.Shark4 = shark4;
@@ -210,7 +208,7 @@ namespace Player
 			sharkAttack.Diver_whale = diverWhale;
 
 			gp.objective_dailoug = Obj("Objective", active: false);
-			Add<Text>(Obj("ObjectiveText", Obj("ObjectivePanel", gp.objective_dailoug)));
+			Obj("ObjectiveText", Obj("ObjectivePanel", gp.objective_dailoug)).AddComponent<Text>();
 			Btn("OK", gp.objective_dailoug, gp.Ok_dailoug_pressed);
 			gp.pause_dailoug = Obj("Pause", active: false);
 			Btn("Resume", gp.pause_dailoug, gp.resume_game_play);
@@ -228,27 +226,27 @@ namespace Player
 			{
 				var diver = Obj("Diver" + i, null, i == 1 ? 60 : -60, -50, 0, "Diver");
 				Body(diver, 2);
-				var scuba = Add<ScubaAttackByShark>(diver);
+				var scuba = diver.AddComponent<ScubaAttackByShark>();
 				scuba.player = whale;
 				scuba.healthbar = health;
 
 				var dolphin = Obj("Dolphin" + i, null, 0, -50, i == 1 ? 70 : -70, "Dolphin");
 				Body(dolphin, 2);
-				Add<Animator>(dolphin);
-				Add<SWS.splineMove>(dolphin).enabled = false;
+				dolphin.AddComponent<Animator>();
+				dolphin.AddComponent<SWS.splineMove>().enabled = false;
 				var zone = Obj("DolphinZone" + i, null, 0, -50, i == 1 ? 70 : -70);
 				Body(zone, 10, true);
-				Add<DolphinDetection>(zone).Dolphin = dolphin;
+				zone.AddComponent<DolphinDetection>().Dolphin = dolphin;
 
 				var enemy = Obj("EnemyShark" + i, null, i == 1 ? 70 : -70, -50, i == 1 ? 70 : -70, "EnemyShark");
 				Body(enemy, 2);
 				Clips(enemy, "Swim", "Attack", "idle", "die");
-				var detect = Add<DetectionScript>(enemy);
+				var detect = enemy.AddComponent<DetectionScript>();
 				detect.destination = detect.target = detect.tr_Player = whale.transform;
 				detect.Attackshark = enemy;
 				detect.Healthbar = health;
 				detect.s1 = s[0]; detect.s2 = s[1]; detect.s3 = s[2]; detect.s4 = s[3];
-				var bite = Add<AttackOnShark>(enemy);
+				var bite = enemy.AddComponent<AttackOnShark>();
 				bite.target = whale.transform;
 				bite.EnemyShark = enemy;
 				bite.Healthbar = health;
@@ -256,33 +254,33 @@ namespace Player
 			}
 			var boat = Obj("BoatA", null, -70, -22, 70, "Boat");
 			Body(boat, 3);
-			Add<Boat>(boat);
+			boat.AddComponent<Boat>();
 			Body(Obj("TubePerson", null, 70, -22, -70, "TubePerson"), 2);
 			Body(Obj("Jetski", null, -100, -22, 0, "Jetski"), 2);
 			var fishes = Obj("Fishes", null, 110, -50, -110, "Fishes");
 			Body(fishes, 3);
-			var fish = Add<FishAttackByShark>(fishes);
+			var fish = fishes.AddComponent<FishAttackByShark>();
 			fish.player = whale;
 			fish.healthbar = health;
 			var swimmer = Obj("Swimmer", null, 100, -22, 0);
-			Add<Animator>(swimmer);
-			Add<SWS.splineMove>(swimmer).enabled = false;
+			swimmer.AddComponent<Animator>();
+			swimmer.AddComponent<SWS.splineMove>().enabled = false;
 			var swimmerZone = Obj("SwimmerZone", null, 100, -22, 0);
 			Body(swimmerZone, 10, true);
-			Add<SwimerDetection>(swimmerZone).Swimmer = swimmer;
+			swimmerZone.AddComponent<SwimerDetection>().Swimmer = swimmer;
 
 			for (int i = 1; i <= 3; i++)
 			{
 				var hunterBoat = Obj("HunterBoat" + i, null, i * 40 - 80, -22, 140);
-				Add<Boat>(hunterBoat);
+				hunterBoat.AddComponent<Boat>();
 				var hunter = Obj("Hunter" + i, hunterBoat, tag: "hunter" + i);
 				Body(hunter, 2);
-				Add<ShootingScript>(Obj("Gun", hunter)).target = whale.transform;
+				Obj("Gun", hunter).AddComponent<ShootingScript>().target = whale.transform;
 				var cone = Obj("Cone", hunter);
 				cone.transform.localEulerAngles = new Vector3(180, 0, 0);
-				Add<Renderer>(cone);
+				cone.AddComponent<Renderer>();
 				Clips(cone, "Sweep").Play("Sweep");
-				var eye = Add<Detection_Script>(cone);
+				var eye = cone.AddComponent<Detection_Script>();
 				eye.detection = cone;
 				eye.healthbar = health;
 				eye.Raycast_lenght = 60;
@@ -290,7 +288,7 @@ namespace Player
 			}
 			var jumpZone = Obj("JumpZone", null, 0, -26, 110);
 			Body(jumpZone, 8, true);
-			Add<JumpButtonEnableScript>(jumpZone).jumpButton = jump;
+			jumpZone.AddComponent<JumpButtonEnableScript>().jumpButton = jump;
 		}
 	}
 }
