@@ -168,11 +168,11 @@ public class AttackScript : MonoBehaviour {
 			
 			Dolphin_Whale.SetActive (true);
 			
-			StartCoroutine (disable_Dolphin ());
+			StartCoroutine (disable_Dolphin (temp));
 		}
 	}
 
-	IEnumerator disable_Dolphin ()
+	IEnumerator disable_Dolphin (GameObject dolphin)
 	{
 		yield return new WaitForSeconds (2.0f);
 		
@@ -182,7 +182,7 @@ public class AttackScript : MonoBehaviour {
 		
 		shark_backgrd.SetActive (true);
 		
-		temp.SetActive (false);
+		dolphin.SetActive (false);
 		
 		if (Application.loadedLevelName == "Scene3") {
 			

@@ -100,7 +100,7 @@ public class DetectionScript : MonoBehaviour
         IEnumerator SetOnce()
 		{
 			yield return new WaitForSeconds(5);
-			once = !once;
+			once = false;
 			StartCoroutine (SetOnce ());
 		}
 }

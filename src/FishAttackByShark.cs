@@ -21,6 +21,7 @@ public class FishAttackByShark : MonoBehaviour
 	{
 		if (other.transform.root.tag == "Shark") {
 			player.animation.Play ("Attack");
+			StartCoroutine (Incresehealth ());
 		}
 	
 	}

@@ -222,7 +222,7 @@ public class GamePlay_Script : MonoBehaviour {
 		if (!level_complete_or_fail_event) {
 						level_complete_or_fail_event = true;
 						SelteMex.MelrovikAds.logScreen ("User Completed : " + Application.loadedLevelName);
-						PlayerPrefs.SetInt ("unlockLevel", PlayerPrefs.GetInt ("unlockLevel", 1) + 1);
+						PlayerPrefs.SetInt ("unlockLevel", Mathf.Max (PlayerPrefs.GetInt ("unlockLevel", 1), PlayerPrefs.GetInt ("object_no") + 1));
 						GP_sound.gameObject.SetActive (false);
 						Handheld.Vibrate ();
 						GameObject.Find ("Level_complete").GetComponent<AudioSource> ().Play ();

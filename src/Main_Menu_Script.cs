@@ -183,6 +183,7 @@ public class Main_Menu_Script : MonoBehaviour, IinAppPurchaseEvents
 	
 	void OnApplicationPause(bool isPaused) {
 		MelrovikAds.onApplicationPause (isPaused);
+		onApplicationResume (!isPaused);
 	}
 	
 	void onApplicationResume(bool isPaused) {

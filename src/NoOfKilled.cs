@@ -75,9 +75,10 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[1]+"/"+MaxNo_Killed[1];
 			}
-			else if(NoOf_Killed[1]==MaxNo_Killed[1])
+			else if(NoOf_Killed[1]==MaxNo_Killed[1] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[1]+"/"+MaxNo_Killed[1];
+				levelcomplete=true;
 				StartCoroutine(waitforlvlcomplete());
 			}
 
@@ -88,9 +89,10 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[2]+"/"+MaxNo_Killed[2];
 			}
-			else if(NoOf_Killed[2]==MaxNo_Killed[2])
+			else if(NoOf_Killed[2]==MaxNo_Killed[2] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[2]+"/"+MaxNo_Killed[2];
+				levelcomplete=true;
 				StartCoroutine(waitforlvlcomplete());
 			}
 
@@ -101,9 +103,10 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[3]+"/"+MaxNo_Killed[3];
 			}
-			else if(NoOf_Killed[3]==MaxNo_Killed[3])
+			else if(NoOf_Killed[3]==MaxNo_Killed[3] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[3]+"/"+MaxNo_Killed[3];
+				levelcomplete=true;
 				StartCoroutine(waitforlvlcomplete());
 			}
 			
@@ -114,7 +117,7 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[4]+"/"+MaxNo_Killed[4];
 			}
-			else if(NoOf_Killed[4]==MaxNo_Killed[4])
+			else if(NoOf_Killed[4]==MaxNo_Killed[4] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[4]+"/"+MaxNo_Killed[4];
 				levelcomplete=true;
@@ -128,7 +131,7 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[5]+"/"+MaxNo_Killed[5];
 			}
-			else if(NoOf_Killed[5]==MaxNo_Killed[5])
+			else if(NoOf_Killed[5]==MaxNo_Killed[5] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[5]+"/"+MaxNo_Killed[5];
 				levelcomplete=true;
@@ -142,7 +145,7 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[6]+"/"+MaxNo_Killed[6];
 			}
-			else if(NoOf_Killed[6]==MaxNo_Killed[6])
+			else if(NoOf_Killed[6]==MaxNo_Killed[6] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[6]+"/"+MaxNo_Killed[6];
 				levelcomplete=true;
@@ -156,7 +159,7 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[7]+"/"+MaxNo_Killed[7];
 			}
-			else if(NoOf_Killed[7]==MaxNo_Killed[7])
+			else if(NoOf_Killed[7]==MaxNo_Killed[7] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[7]+"/"+MaxNo_Killed[7];
 				levelcomplete=true;
@@ -171,7 +174,7 @@ public class NoOfKilled : MonoBehaviour {
 			{
 				attackcounter.text=NoOf_Killed[8]+"/"+MaxNo_Killed[8];
 			}
-			else if(NoOf_Killed[8]==MaxNo_Killed[8])
+			else if(NoOf_Killed[8]==MaxNo_Killed[8] && !levelcomplete)
 			{
 				attackcounter.text=NoOf_Killed[8]+"/"+MaxNo_Killed[8];
 				levelcomplete=true;

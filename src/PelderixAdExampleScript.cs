@@ -10,6 +10,11 @@ public class PelderixAdExampleScript : MonoBehaviour, IuserInIcentivizedCallback
 		GooglePlayCenterWrapper.onSignInSucceededEvent += GoogleGameCenterSignInSucceded;
 	}
 
+	void OnDestroy() {
+		GooglePlayCenterWrapper.onSignInFailedEvent -= GoogleGameCenterSignInFailed;
+		GooglePlayCenterWrapper.onSignInSucceededEvent -= GoogleGameCenterSignInSucceded;
+	}
+
 	public void  GoogleGameCenterSignInFailed() {
 		Debug.Log ("Sign In Failed....");
 	}

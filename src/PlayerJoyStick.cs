@@ -22,6 +22,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	public float playerSpeed=0.5f;
 	public float maxJoyDelta=0.05f;
 	int touchToWatch=-1;
+	int fingerId=-1;
 	int animIndex=2;
 	bool isJumping;
 	bool once;
@@ -153,6 +154,7 @@ public class PlayerJoyStick : MonoBehaviour {
 							isJoyStickTouched=true;
 							StaticVariables.isTouchPressed=true;
 							touchToWatch=i;
+							fingerId=Input.GetTouch(i).fingerId;
 							break;
 						}
 					}
@@ -174,8 +176,15 @@ public class PlayerJoyStick : MonoBehaviour {
 				GameObject.Find("SWIM").GetComponent<AudioSource>().Play();
 				if(Input.touchCount >0)
 				{
-				
-					if(Input.GetTouch(0).position.x<Screen.width/4 )  
+					touchToWatch=-1;
+					for(int i=0;i<Input.touchCount;i++)
+					{
+						if(Input.GetTouch(i).fingerId==fingerId)
+						{
+							touchToWatch=i;
+						}
+					}
+					if(touchToWatch>=0 && Input.GetTouch(touchToWatch).position.x<Screen.width/4 )  
 					{
 						if(!IsAttack)
 						{
@@ -246,7 +255,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	
 	public void runWalkAnim(int animIndexX)
 	{
-		previous_State_ani=AnimationClipsIdle[animIndex];
+		previous_State_ani=AnimationClipsWalk[animIndexX];
 		player.animation.Play(AnimationClipsWalk[animIndexX]);
 		
 	}

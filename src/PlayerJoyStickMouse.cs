@@ -53,6 +53,14 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		StartCoroutine ( Wait_For_jump ());
 		player.GetComponent<CharacterController>().transform.localPosition=new Vector3(player.position.x,player.position.y+0.67f,player.position.z);
 		StartCoroutine ( Wait_For_jump ());
+	}
+
+	IEnumerator Wait_For_jump()
+	{
+		yield return new WaitForSeconds(player.animation["jump"].length);
+	
+		isJoyStickTouched=StaticVariables.isTouchPressed;
+		once=false;
 		if(previous_State_ani!=null)
 		{
 			player.animation.Play(previous_State_ani);
@@ -62,14 +70,6 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			player.animation.Play(AnimationClipsIdle[2]);
 		}
 		isJumping=false;
-	}
-
-	IEnumerator Wait_For_jump()
-	{
-		yield return new WaitForSeconds(player.animation["jump"].length);
-	
-		isJoyStickTouched=true;
-		once=false;
 	}
 
 	public void pointerup()
@@ -142,7 +142,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			once_ani=false;
 			StartCoroutine(call_attack_animation());
 		}
-		if(Application.platform==RuntimePlatform.Android ||Application.platform==RuntimePlatform.IPhonePlayer&&!isJumping && !isAttacking)
+		if((Application.platform==RuntimePlatform.Android ||Application.platform==RuntimePlatform.IPhonePlayer)&&!isJumping && !isAttacking)
 		{
 			isJoyStickTouched=false;
 			

@@ -23,6 +23,7 @@ public class ScubaAttackByShark : MonoBehaviour {
 		{
 			
 			player.animation.Play("Attack");
+			StartCoroutine(Incresehealth());
 		}
 		
 	}

@@ -71,6 +71,7 @@ public class SelteMexInitializer : PELDERIXNetworkHandlerDelegate {
 	
 	void OnApplicationPause(bool isPaused) {
 		MelrovikAds.onApplicationPause (isPaused);
+		onApplicationResume (!isPaused);
 	}
 	
 	void onApplicationResume(bool isPaused) {

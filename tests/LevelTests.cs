@@ -95,12 +95,17 @@ public class LevelTests
 		Play.Onto("Diver2", "killer_Whale");
 		Play.Do("wait 1.6");
 		Assert.Equal("2/2", Play.Get<Text>("Counter").text);
+		Assert.Single(Play.Get<NoOfKilled>("Target_count_script").coroutines);
 		Assert.False(Play.Obj("LevelComplete").activeSelf);
 		string o = Play.Do("wait 2.6", "wait 3");
 		Assert.True(Play.Obj("LevelComplete").activeSelf);
 		Assert.Equal(1, Play.Get<AudioSource>("Level_complete").plays);
 		Assert.Equal(2, o.Split("[vibrate]").Length);
 		Assert.False(Play.Obj("gp_1").activeSelf);
+		Assert.Equal(2, PlayerPrefs.GetInt("unlockLevel"));
+		Play.Do("click Restart");
+		Game.test_complete = true;
+		Play.Do("wait 0.1");
 		Assert.Equal(2, PlayerPrefs.GetInt("unlockLevel"));
 	}
 

@@ -107,7 +107,7 @@ public class MenuTests
 	{
 		Play.Start("MainMenu");
 		Assert.Contains("[ads] pause True\n[ads] pause True\n", Play.Do("pause"));
-		Assert.Contains("[ads] pause False\n[ads] pause False\n", Play.Do("resume"));
+		Assert.Contains("[ads] pause False\n[ads] resume\n[ads] pause False\n[ads] resume\n", Play.Do("resume"));
 		Assert.Contains("[ads] quit", Play.Do("quit"));
 	}
 }

@@ -20,6 +20,14 @@ public class WhaleTests
 		Vector3 before = Whale;
 		Play.Do("touch 1000 200 1");
 		Assert.Equal(before, Whale);
+		Input.touches.Add(new Touch { position = new Vector2(1000, 200), fingerId = 0 });
+		Input.touches.Add(new Touch { position = new Vector2(200, 200), fingerId = 1 });
+		Play.Do("wait 0.5");
+		Assert.NotEqual(before, Whale);
+		Input.touches.RemoveAt(0);
+		before = Whale;
+		Assert.DoesNotContain("[exception]", Play.Do("wait 0.5"));
+		Assert.NotEqual(before, Whale);
 	}
 
 	[Fact]
@@ -66,6 +74,7 @@ public class WhaleTests
 		Play.Do("wait 0.1");
 		Assert.True(Play.Obj("JumpButton").activeSelf);
 		Play.Do(jump, "wait 0.6");
+		Assert.Equal("jump", Clip("killer_Whale"));
 		Assert.True(Play.Obj("water splash").activeSelf);
 		Assert.InRange(Whale.y, -28.1f, -28.05f);
 		Play.Do("wait 1.5");

@@ -59,6 +59,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Sin(float f) { return (float)Math.Sin(f); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public static class Random
