@@ -6,7 +6,7 @@ using UnityEngine;
 // multiple resolution is centered around the middle of the 
 // screen.
 //
-// Please see MultiResolutionObject script if you are using a ortho
+// Please see MultiresolutionObject script if you are using a ortho
 // camera and 2d sprites and don't want to deal with scaling but rather
 // have something automatically scale to fit the screen.
 
