@@ -189,7 +189,7 @@ public class PlayerJoyStick : MonoBehaviour {
 						if(!IsAttack)
 						{
 							joyTrans.position=moveJoyStick();
-							moveHorseWithRotation();
+							moveWhaleWithRotation();
 						}
 					}
 					else
@@ -260,7 +260,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		
 	}
 
-	public void moveHorseWithRotation()
+	public void moveWhaleWithRotation()
 	{
 		player.Rotate(player.up*joyDelta.z*speed*4);
 

@@ -201,7 +201,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			if(Input.mousePosition.x<Screen.width/4 )
 			{
 				joyTrans.position=moveJoyStick();
-				moveHorseWithRotation();
+				moveWhaleWithRotation();
 			}
 			else
 			{
@@ -278,7 +278,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		
 	}
 	
-	public void moveHorseWithRotation()
+	public void moveWhaleWithRotation()
 	{
 		player.Rotate(player.up*joyDelta.z*speed*2);
 		
