@@ -36,7 +36,7 @@ public class AttackOnShark : MonoBehaviour {
 			// horizontally, shifted xOffset left in world X: target x 10 aims at x 6.5.
 			shark_target_position.y = transform.position.y;
 			shark_target_position.x -= xOffset;
-			this.transform.LookAt(shark_target_position);
+			transform.LookAt(shark_target_position);
 		}
 	}
 	

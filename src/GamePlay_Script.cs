@@ -25,7 +25,7 @@ public class GamePlay_Script : MonoBehaviour {
 		random_loading_number = Random.Range(1,3);
 		length_loading_game_object = loading_screen.transform.childCount;
 		Time.timeScale = 1f;
-		GP_sound = GameObject.Find ("GP").gameObject;
+		GP_sound = GameObject.Find ("GP");
 		StartCoroutine(loadingScreen());
 	}
 
@@ -170,7 +170,7 @@ public class GamePlay_Script : MonoBehaviour {
 	public void pause_game_play()
 	{
 		GameObject.Find ("Button").GetComponent<AudioSource> ().Play ();
-		GP_sound.gameObject.SetActive (false);
+		GP_sound.SetActive (false);
 
 		hide_all_game_play_buttons ();
 		Time.timeScale = 0.0000001f;
@@ -180,7 +180,7 @@ public class GamePlay_Script : MonoBehaviour {
 	public void resume_game_play()
 	{
 		GameObject.Find ("Button").GetComponent<AudioSource> ().Play ();
-		GP_sound.gameObject.SetActive (true);
+		GP_sound.SetActive (true);
 		show_all_game_play_buttons ();
 		Time.timeScale = 1f;
 		pause_dailoug.SetActive (false);
@@ -207,7 +207,7 @@ public class GamePlay_Script : MonoBehaviour {
 		if (!level_complete_or_fail_event) {
 						level_complete_or_fail_event = true;
 						SelteMex.MelrovikAds.logScreen ("User Failed : " + Application.loadedLevelName);
-						GP_sound.gameObject.SetActive (false);
+						GP_sound.SetActive (false);
 						GameObject.Find ("Level_fail").GetComponent<AudioSource> ().Play ();
 						hide_all_game_play_buttons ();
 						Handheld.Vibrate ();
@@ -223,7 +223,7 @@ public class GamePlay_Script : MonoBehaviour {
 						level_complete_or_fail_event = true;
 						SelteMex.MelrovikAds.logScreen ("User Completed : " + Application.loadedLevelName);
 						PlayerPrefs.SetInt ("unlockLevel", Mathf.Max (PlayerPrefs.GetInt ("unlockLevel", 1), PlayerPrefs.GetInt ("object_no") + 1));
-						GP_sound.gameObject.SetActive (false);
+						GP_sound.SetActive (false);
 						Handheld.Vibrate ();
 						GameObject.Find ("Level_complete").GetComponent<AudioSource> ().Play ();
 						hide_all_game_play_buttons ();

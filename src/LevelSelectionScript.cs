@@ -31,7 +31,7 @@ public class LevelSelectionScript : MonoBehaviour, IinAppPurchaseEvents
 
 	IEnumerator loadScreenDisplay ()
 	{
-		loadingScreenObject.gameObject.SetActive (true);
+		loadingScreenObject.SetActive (true);
 
 		for (int g = 0; g < random_loading_number; g++) {
 			for (int i = 0; i< length_loading_game_object; i++) {
@@ -42,18 +42,18 @@ public class LevelSelectionScript : MonoBehaviour, IinAppPurchaseEvents
 				loadingScreenObject.transform.GetChild (i).gameObject.SetActive (false);
 			}
 		}
-		loadingScreenObject.gameObject.SetActive (false);
+		loadingScreenObject.SetActive (false);
 	}
  
 	void Start ()
 	{
 		PlayerPrefs.SetInt ("ChartBoastPart", 1);
 
-		this.playerPrefUnlockValue = PlayerPrefs.GetInt ("unlockLevel", 1);
+		playerPrefUnlockValue = PlayerPrefs.GetInt ("unlockLevel", 1);
 
-		print (this.playerPrefUnlockValue);
+		print (playerPrefUnlockValue);
 
-		for (int i = 0; i < this.playerPrefUnlockValue && i < level.Length; i++) {
+		for (int i = 0; i < playerPrefUnlockValue && i < level.Length; i++) {
 			level [i].GetComponent<Image> ().color = new Color (level [i].GetComponent<Image> ().color.r,
 			                                                   level [i].GetComponent<Image> ().color.g, level [i].GetComponent<Image> ().color.b, 1f);
 			level [i].GetComponent<Button> ().interactable = true;

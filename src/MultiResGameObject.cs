@@ -20,8 +20,8 @@ public class MultiResGameObject : MonoBehaviour
 		float ww = Screen.width;
 		float wh = Screen.height;
 
-		float origScaleX = base.transform.localScale.x;
-		float origScaleY = base.transform.localScale.y;
+		float origScaleX = transform.localScale.x;
+		float origScaleY = transform.localScale.y;
 
 		// Scaling for OldMonitor
 		float scale_480x800 = origScaleX * 480f/800f * ww/wh;
@@ -29,17 +29,17 @@ public class MultiResGameObject : MonoBehaviour
 		// Scaling for NewMonitor
 		float scale_720x1280 = origScaleY * 800f/480f * ww/wh;
 		if (MultiresScale)
-		base.transform.localScale = new Vector3(scale_480x800, 
-		                                        base.transform.localScale.y, 
-		                                        base.transform.localScale.z);
+		transform.localScale = new Vector3(scale_480x800, 
+		                                   transform.localScale.y, 
+		                                   transform.localScale.z);
 
 		if (MultiresPosition)
 		{
 		// re calc position
-		float newXPos = base.transform.localPosition.x * 480f/800f * ww/wh;
-			base.transform.localPosition = new Vector3(newXPos, 
-		                                           base.transform.localPosition.y, 
-		                                           base.transform.localPosition.z);
+		float newXPos = transform.localPosition.x * 480f/800f * ww/wh;
+			transform.localPosition = new Vector3(newXPos, 
+		                                      transform.localPosition.y, 
+		                                      transform.localPosition.z);
 		}
 	}
 }

@@ -148,7 +148,7 @@ public class PlayerJoyStick : MonoBehaviour {
 				{
 					if(guiTexture!=null)
 					{
-						if(guiTexture.HitTest((Vector3)Input.GetTouch(i).position))
+						if(guiTexture.HitTest(Input.GetTouch(i).position))
 						{
 
 							isJoyStickTouched=true;

@@ -150,7 +150,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 			{
 				if(guiTexture!=null)
 				{
-					if(guiTexture.HitTest((Vector3)Input.GetTouch(i).position) && !isJoyStickTouched)
+					if(guiTexture.HitTest(Input.GetTouch(i).position) && !isJoyStickTouched)
 					{	
 						TouchPosition=Input.GetTouch(i).position;
 						isJoyStickTouched=true;
