@@ -21,13 +21,9 @@ public class MultiResGameObject : MonoBehaviour
 		float wh = Screen.height;
 
 		float origScaleX = transform.localScale.x;
-		float origScaleY = transform.localScale.y;
 
 		// Scaling for OldMonitor
 		float scale_480x800 = origScaleX * 480f/800f * ww/wh;
-		
-		// Scaling for NewMonitor
-		float scale_720x1280 = origScaleY * 800f/480f * ww/wh;
 		if (MultiresScale)
 		transform.localScale = new Vector3(scale_480x800, 
 		                                   transform.localScale.y, 

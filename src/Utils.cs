@@ -57,13 +57,10 @@ public class Utils
 	/// </summary>
 	public static void makeMultiresObject(Transform obj){
 		float locX = obj.localScale.x;
-		float locY = obj.localScale.y;
 		
 		float newX = (locX*640)/960;
-		float newY = (locY*960)/640;
 		
 		float newXX = newX*Screen.width/Screen.height;
-		float newYY = newY*Screen.width/Screen.height;
 		
 		obj.localScale = new Vector3(newXX,obj.localScale.y,obj.localScale.z);
 		
@@ -93,8 +90,7 @@ public class Utils
 	
 	//use this method when dont want to use the localScale but just want to change the position
 	public static float getMultiObjPosX(float x){
-		float locX = x;
-		float newX = (locX*640)/960;
+		float newX = (x*640)/960;
 		float newXX = newX*Screen.width/Screen.height;
 		return newXX;
 	}
