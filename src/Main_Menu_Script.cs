@@ -100,7 +100,7 @@ public class Main_Menu_Script : MonoBehaviour, IinAppPurchaseEvents
 		var clazz = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
 		
 		var instance = clazz.CallStatic<AndroidJavaObject>("instance");
-		instance.Call ("sendEmail", AdNetworkID_Android.EMAIL_SUBJECT, "com.example.angrywhale.simulator2016", AdNetworkID_Android.EMAIL_VERSION, "help@studio.example");
+		instance.Call ("sendEmail", AdNetworkID_Android.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME, AdNetworkID_Android.EMAIL_VERSION, "help@studio.example");
 		HideRateDialog ();
 		
 	}
