@@ -27,8 +27,6 @@ public class AttackOnShark : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		float distance = Vector3.Distance (target.position, transform.position);
-		
 		if (target.gameObject.activeSelf == true){
 			trigger = false;
 			Vector3 shark_target_position = target.position;

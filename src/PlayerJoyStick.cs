@@ -59,9 +59,9 @@ public class PlayerJoyStick : MonoBehaviour {
 			water_splash.SetActive(true);
 			StartCoroutine(Splash_on_of());
 			player.GetComponent<CharacterController>().transform.localPosition=new Vector3(player.position.x,player.position.y+1,player.position.z);
-			Vector3 tmpPos=player.transform.position;
+			Vector3 tmpPos=player.position;
 			tmpPos.y=-28.07f;
-			player.transform.position=tmpPos;
+			player.position=tmpPos;
 			yield return new WaitForSeconds(player.animation["jump"].length);
 			AttackButton.GetComponent<UnityEngine.UI.Button>().interactable=true;
 			if(previous_State_ani!=null)
@@ -286,8 +286,8 @@ public class PlayerJoyStick : MonoBehaviour {
 	public void PauseForAttack()
 	{ 
 		IsAttack=true;
-		AttackShark.transform.position=new Vector3(player.transform.position.x,player.transform.position.y,player.transform.position.z);
-		AttackShark.transform.eulerAngles=new Vector3(player.transform.eulerAngles.x,player.transform.eulerAngles.y,player.transform.eulerAngles.z);
+		AttackShark.transform.position=new Vector3(player.position.x,player.position.y,player.position.z);
+		AttackShark.transform.eulerAngles=new Vector3(player.eulerAngles.x,player.eulerAngles.y,player.eulerAngles.z);
 		shark_backgrd.SetActive(false);
 		AttackShark_back.SetActive(true);
 		AttackShark.SetActive(true);
