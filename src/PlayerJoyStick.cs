@@ -52,7 +52,7 @@ public class PlayerJoyStick : MonoBehaviour {
 		if(!once)
 		{
 			isJumping=true;
-			player.animation.Play("jump");
+			player.animation.Play(jumpAnimation);
 			Pause();
 			yield return new WaitForSeconds(0.5f);
 
@@ -62,7 +62,7 @@ public class PlayerJoyStick : MonoBehaviour {
 			Vector3 tmpPos=player.position;
 			tmpPos.y=-28.07f;
 			player.position=tmpPos;
-			yield return new WaitForSeconds(player.animation["jump"].length);
+			yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 			AttackButton.GetComponent<UnityEngine.UI.Button>().interactable=true;
 			if(previous_State_ani!=null)
 			{
@@ -109,7 +109,7 @@ public class PlayerJoyStick : MonoBehaviour {
 
 	IEnumerator Wait_For_jump()
 	{
-		yield return new WaitForSeconds(player.animation["jump"].length);
+		yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 		
 		isJoyStickTouched=true;
 		once=false;
@@ -277,7 +277,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	
 	IEnumerator PauseForAMovement()
 	{
-		yield return new WaitForSeconds(player.animation["jump"].length);
+		yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 		IsAttack=false;
 
 	}

@@ -57,7 +57,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 
 	IEnumerator Wait_For_jump()
 	{
-		yield return new WaitForSeconds(player.animation["jump"].length);
+		yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 	
 		isJoyStickTouched=StaticVariables.isTouchPressed;
 		once=false;
@@ -83,11 +83,11 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 		isJumping=true;
 		player.animation.Play(jumpAnimation);
 		
-		yield return new WaitForSeconds(player.animation["jump"].length);
+		yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 		
 		player.GetComponent<CharacterController>().transform.localPosition=new Vector3(player.position.x,player.position.y+0.67f,player.position.z);
 		
-		yield return new WaitForSeconds(player.animation["jump"].length);
+		yield return new WaitForSeconds(player.animation[jumpAnimation].length);
 		if(previous_State_ani!=null)
 		{
 			player.animation.Play(previous_State_ani);
